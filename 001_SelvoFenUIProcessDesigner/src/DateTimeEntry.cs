@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Design;
-using SelvoFen.UIProcessDesigner.Util;
 namespace SelvoFen.UIProcessDesigner
 {
 	/// <summary>

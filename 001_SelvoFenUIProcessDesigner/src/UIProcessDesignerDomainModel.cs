@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Design;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 
 namespace SelvoFen.UIProcessDesigner
