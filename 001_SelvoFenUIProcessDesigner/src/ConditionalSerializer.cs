@@ -239,7 +239,7 @@ namespace SelvoFen.UIProcessDesigner
 		/// <param name="domainDataDirectory">Domain data directory, to navigate inheritance hierarchy.</param>
 		private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 		{
-			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
+			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(Conditional.DomainClassId);
 			System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> derivedClasses = domainClass.AllDescendants;
 			if (derivedClasses != null)

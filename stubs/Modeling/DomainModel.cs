@@ -22,6 +22,7 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public Store Store { get; private set; }
 		public Guid DomainModelId { get; private set; }
+		public Guid Id { get { return DomainModelId; } }
 		public virtual ResourceManager ResourceManager { get { return null; } }
 
 		protected virtual Type[] GetGeneratedDomainModelTypes() { return Type.EmptyTypes; }
@@ -184,9 +185,9 @@ namespace Microsoft.VisualStudio.Modeling
 		public DomainDataNotFoundException(string name) : base("No domain data named " + name) { }
 	}
 
-	public abstract partial class DomainInfo
+	public abstract partial class DomainObjectInfo
 	{
-		protected DomainInfo(DomainModel model, Guid id, string name, MemberInfo member)
+		protected DomainObjectInfo(DomainModel model, Guid id, string name, MemberInfo member)
 		{
 			DomainModel = model; Id = id; Name = name; Member = member;
 		}
@@ -216,7 +217,7 @@ namespace Microsoft.VisualStudio.Modeling
 		public override string ToString() { return Name; }
 	}
 
-	public partial class DomainClassInfo : DomainInfo
+	public partial class DomainClassInfo : DomainObjectInfo
 	{
 		internal readonly List<DomainPropertyInfo> LocalProperties = new List<DomainPropertyInfo>();
 
@@ -368,7 +369,7 @@ namespace Microsoft.VisualStudio.Modeling
 		public DomainRoleInfo TargetDomainRole { get { return DomainRoles.First(r => !r.IsSource); } }
 	}
 
-	public partial class DomainPropertyInfo : DomainInfo
+	public partial class DomainPropertyInfo : DomainObjectInfo
 	{
 		private readonly DomainPropertyValueHandler handler;
 
@@ -402,7 +403,7 @@ namespace Microsoft.VisualStudio.Modeling
 		internal void SetValueDirect(ModelElement element, object value) { handler.SetValueAsObject(element, value); }
 	}
 
-	public partial class DomainRoleInfo : DomainInfo
+	public partial class DomainRoleInfo : DomainObjectInfo
 	{
 		private readonly DomainRoleAttribute attribute;
 

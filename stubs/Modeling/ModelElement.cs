@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace Microsoft.VisualStudio.Modeling
@@ -140,7 +141,7 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public DomainRelationshipInfo GetDomainRelationship() { return (DomainRelationshipInfo)GetDomainClass(); }
 
-		public IList<ModelElement> LinkedElements { get { return GetDomainRelationship().DomainRoles.Select(r => GetRolePlayer(r.Id)).ToList(); } }
+		public ReadOnlyCollection<ModelElement> LinkedElements { get { return GetDomainRelationship().DomainRoles.Select(r => GetRolePlayer(r.Id)).ToList().AsReadOnly(); } }
 
 		internal ModelElement GetRolePlayer(Guid roleId)
 		{
