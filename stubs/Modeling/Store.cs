@@ -329,6 +329,7 @@ namespace Microsoft.VisualStudio.Modeling
 		public void Commit()
 		{
 			if (!IsActive) throw new InvalidOperationException("The transaction is closed.");
+			OnCommitting();
 			if (Parent == null)
 			{
 				// Top-level rules run while the transaction is still open, so what they change is
