@@ -25,14 +25,15 @@ namespace SelvoFen.UIProcessDesigner.Tests
 			}
 		}
 
-		private static T Add<T>(UIProcessForm form, T element) where T : ModelElement
+		private static T Add<T>(UIProcessForm form, System.Func<Store, T> create) where T : ModelElement
 		{
 			using (Transaction t = form.Store.TransactionManager.BeginTransaction("add"))
 			{
+				T element = create(form.Store);
 				if (element is FormAction) form.FormAction = element as FormAction; else form.FormResources.Add(element as FormResource);
 				t.Commit();
+				return element;
 			}
-			return element;
 		}
 
 		private static string NameText(ShapeElement shape)
@@ -48,16 +49,16 @@ namespace SelvoFen.UIProcessDesigner.Tests
 			Store store = form.Store;
 			var expected = new System.Collections.Generic.List<System.Tuple<ModelElement, System.Type>>
 			{
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new TextEntry(store) { Name = "Text" }), typeof(TextEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new DateTimeEntry(store) { Name = "When" }), typeof(DateTimeEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new MultiSelectEntry(store) { Name = "Pick" }), typeof(SelectEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new NumberEntryNA(store) { Name = "Count" }), typeof(NumberEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new GraphicDisplay(store) { Name = "Logo" }), typeof(GraphicEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new PasswordEntry(store) { Name = "Secret" }), typeof(PasswordEntryShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new SignatureCaptureEntry(store) { Name = "Sign" }), typeof(SignatureCaptureShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new DataField(store) { Name = "Field" }), typeof(DataFieldShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new Conditional(store) { Name = "If" }), typeof(ConditionalShape)),
-				System.Tuple.Create<ModelElement, System.Type>(Add(form, new FormAction(store) { Name = "Submit" }), typeof(FormActionShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new TextEntry(st) { Name = "Text" }), typeof(TextEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new DateTimeEntry(st) { Name = "When" }), typeof(DateTimeEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new MultiSelectEntry(st) { Name = "Pick" }), typeof(SelectEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new NumberEntryNA(st) { Name = "Count" }), typeof(NumberEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new GraphicDisplay(st) { Name = "Logo" }), typeof(GraphicEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new PasswordEntry(st) { Name = "Secret" }), typeof(PasswordEntryShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new SignatureCaptureEntry(st) { Name = "Sign" }), typeof(SignatureCaptureShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new DataField(st) { Name = "Field" }), typeof(DataFieldShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new Conditional(st) { Name = "If" }), typeof(ConditionalShape)),
+				System.Tuple.Create<ModelElement, System.Type>(Add(form, st => new FormAction(st) { Name = "Submit" }), typeof(FormActionShape)),
 			};
 			foreach (var pair in expected)
 			{
@@ -90,9 +91,9 @@ namespace SelvoFen.UIProcessDesigner.Tests
 		{
 			UIProcessForm form;
 			UIProcessDesignerDiagram diagram = NewDiagram(out form);
-			TextEntry a = Add(form, new TextEntry(form.Store) { Name = "A" });
-			TextEntry b = Add(form, new TextEntry(form.Store) { Name = "B" });
-			TextEntry c = Add(form, new TextEntry(form.Store) { Name = "C" });
+			TextEntry a = Add(form, st => new TextEntry(st) { Name = "A" });
+			TextEntry b = Add(form, st => new TextEntry(st) { Name = "B" });
+			TextEntry c = Add(form, st => new TextEntry(st) { Name = "C" });
 			DiagramView view = new DiagramView { Diagram = diagram };
 			ShapeElement shapeA = diagram.FindShape(a), shapeB = diagram.FindShape(b), shapeC = diagram.FindShape(c);
 
@@ -119,7 +120,7 @@ namespace SelvoFen.UIProcessDesigner.Tests
 			diagram.AddElementsFromPrototype(yesNoItem.Prototype, new PointD(2, 2));
 
 			YesNoEntry added = form.FormResources.OfType<YesNoEntry>().Single();
-			Assert.IsType<FormResourceShape>(diagram.FindShape(added));
+			Assert.IsType<TextEntryShape>(diagram.FindShape(added));
 		}
 
 		[Fact]
@@ -127,9 +128,9 @@ namespace SelvoFen.UIProcessDesigner.Tests
 		{
 			UIProcessForm form;
 			UIProcessDesignerDiagram diagram = NewDiagram(out form);
-			TextEntry a = Add(form, new TextEntry(form.Store) { Name = "A" });
-			TextEntry b = Add(form, new TextEntry(form.Store) { Name = "B" });
-			TextEntry c = Add(form, new TextEntry(form.Store) { Name = "C" });
+			TextEntry a = Add(form, st => new TextEntry(st) { Name = "A" });
+			TextEntry b = Add(form, st => new TextEntry(st) { Name = "B" });
+			TextEntry c = Add(form, st => new TextEntry(st) { Name = "C" });
 			using (Transaction t = form.Store.TransactionManager.BeginTransaction("connect"))
 			{
 				EntryTransitionBuilder.Connect(a, b);

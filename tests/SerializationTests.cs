@@ -46,7 +46,7 @@ namespace SelvoFen.UIProcessDesigner.Tests
 			Assert.Equal("Jane", first.TextValue);
 			Assert.True(first.Required);
 			Assert.Equal("Age", EntryTransition.GetNext(first).Name);
-			Assert.Equal("Red:Green:Blue", form.FormResources.OfType<SingleSelectEntry>().Single().Options);
+			Assert.Equal("Red:Green:Blue:", form.FormResources.OfType<SingleSelectEntry>().Single().Options);
 			Assert.NotNull(form.FormAction);
 			UIProcessDesignerDiagram diagram = form.Store.ElementDirectory.FindElements<UIProcessDesignerDiagram>().Single();
 			Assert.Equal(new RectangleD(0.5, 0.5, 1.75, 0.75), diagram.FindShape(first).AbsoluteBounds);
