@@ -44,7 +44,11 @@ namespace Microsoft.VisualStudio.Modeling.Design
 			}
 		}
 
-		private ModelElement ElementOf(object component) { return component as ModelElement ?? ModelElement; }
+		/// <summary>The component when it has this property (the grid passes the property owner), else the described element.</summary>
+		private ModelElement ElementOf(object component)
+		{
+			return DomainPropertyInfo.DomainClass.ImplementationClass.IsInstanceOfType(component) ? (ModelElement)component : ModelElement;
+		}
 
 		public override object GetValue(object component) { return DomainPropertyInfo.GetValue(ElementOf(component)); }
 

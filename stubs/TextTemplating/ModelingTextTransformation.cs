@@ -43,14 +43,14 @@ namespace Microsoft.VisualStudio.TextTemplating.VSHost
 			{
 				ValidationCategories category;
 				if (Enum.TryParse(name, true, out category)) asked |= category;
-				else errorCollection.Add(new CompilerError(null, -1, -1, null, "Unknown validation category '" + name + "'."));
+				else errorCollection.Add(new CompilerError(string.Empty, -1, -1, null, "Unknown validation category '" + name + "'."));
 			}
 			if (asked == 0) return;
 			ValidationController controller = new ValidationController();
 			controller.Validate(Store, asked);
 			foreach (ValidationMessage message in controller.ValidationMessages.Where(m => m.Type != ValidationMessageKind.Message))
 			{
-				errorCollection.Add(new CompilerError(null, -1, -1, message.Code, message.Description) { IsWarning = message.Type == ValidationMessageKind.Warning });
+				errorCollection.Add(new CompilerError(string.Empty, -1, -1, message.Code, message.Description) { IsWarning = message.Type == ValidationMessageKind.Warning });
 			}
 		}
 
