@@ -8,7 +8,7 @@ using Mono.TextTemplating;
 
 namespace UIProcessDesignerHost
 {
-	internal static class TemplateRunner
+	public static class TemplateRunner
 	{
 		public static int Run(string templateFile)
 		{
@@ -18,6 +18,10 @@ namespace UIProcessDesignerHost
 			foreach (ProvideDirectiveProcessorAttribute registration in packageType.GetCustomAttributes(typeof(ProvideDirectiveProcessorAttribute), false))
 			{
 				Type processor = registration.DirectiveProcessorType;
+				if (typeof(Microsoft.VisualStudio.TextTemplating.RequiresProvidesDirectiveProcessor).IsAssignableFrom(processor))
+				{
+					processor = typeof(RequiresProvidesProcessorRunner<>).MakeGenericType(processor);
+				}
 				generator.AddDirectiveProcessor(registration.DirectiveProcessorName, processor.FullName, processor.Assembly.Location);
 			}
 			string outputFile = Path.ChangeExtension(templateFile, ".txt");

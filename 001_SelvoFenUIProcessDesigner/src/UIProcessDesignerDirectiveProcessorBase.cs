@@ -401,7 +401,7 @@ namespace SelvoFen.UIProcessDesigner
                 // host keeps its default encoding.
                 if (!String.IsNullOrEmpty(dslFilePath) && File.Exists(dslFilePath))
                 {
-                    this.Host.SetOutputEncoding(Microsoft.VisualStudio.TextTemplating.EncodingHelper.GetEncoding(dslFilePath), false);
+                    using (StreamReader reader = new StreamReader(dslFilePath, true)) { reader.Peek(); this.Host.SetOutputEncoding(reader.CurrentEncoding, false); }
                 }
 
                 if (languageProvider != null)
@@ -628,7 +628,7 @@ namespace SelvoFen.UIProcessDesigner
             // Add required imports statements to the generated class
             // If we don't import the namespaces here, the class must fully specify these
             // classes.
-            List<string> imports = new List<string>(base.GetImportsForProcessingRun());
+            List<string> imports = new List<string>(base.GetImportsForProcessingRun() ?? new string[0]);
             // These imports let the template code and the generated members use short type names.
             imports.Add("Microsoft.VisualStudio.Modeling");
             imports.Add("System.CodeDom.Compiler");
@@ -644,7 +644,7 @@ namespace SelvoFen.UIProcessDesigner
         public override string[] GetReferencesForProcessingRun()
         {
             // In addition to the base class references
-            List<string> referencedAssemblies = new List<string>(base.GetReferencesForProcessingRun());
+            List<string> referencedAssemblies = new List<string>(base.GetReferencesForProcessingRun() ?? new string[0]);
             // Be sure to add a reference to the extended DirectiveProcessor we are using.
             referencedAssemblies.Add(this.GetType().Assembly.Location);
             // Add references to all assemblies containing the classes from the embedded strings

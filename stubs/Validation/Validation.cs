@@ -99,8 +99,6 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		private readonly List<ValidationMessage> messages = new List<ValidationMessage>();
 		private readonly List<ValidationMessageObserver> observers = new List<ValidationMessageObserver>();
 
-		public ValidationController() { }
-
 		public ReadOnlyCollection<ValidationMessage> ValidationMessages { get { return messages.AsReadOnly(); } }
 		public ReadOnlyCollection<ValidationMessage> ErrorMessages { get { return messages.Where(m => m.Type == ValidationMessageKind.Error).ToList().AsReadOnly(); } }
 
@@ -159,30 +157,27 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		/// [ValidationState] that is not Inherited does not say Enabled.</summary>
 		private static List<KeyValuePair<MethodInfo, ValidationMethodAttribute>> MethodsOf(Type type)
 		{
-			lock (methodCache)
+			List<KeyValuePair<MethodInfo, ValidationMethodAttribute>> methods;
+			if (methodCache.TryGetValue(type, out methods)) return methods;
+			methods = new List<KeyValuePair<MethodInfo, ValidationMethodAttribute>>();
+			if (StateOf(type) == ValidationState.Enabled)
 			{
-				List<KeyValuePair<MethodInfo, ValidationMethodAttribute>> methods;
-				if (methodCache.TryGetValue(type, out methods)) return methods;
-				methods = new List<KeyValuePair<MethodInfo, ValidationMethodAttribute>>();
-				if (StateOf(type) == ValidationState.Enabled)
+				for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
 				{
-					for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+					List<KeyValuePair<MethodInfo, ValidationMethodAttribute>> local = new List<KeyValuePair<MethodInfo, ValidationMethodAttribute>>();
+					foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						List<KeyValuePair<MethodInfo, ValidationMethodAttribute>> local = new List<KeyValuePair<MethodInfo, ValidationMethodAttribute>>();
-						foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						{
-							ValidationMethodAttribute attribute = (ValidationMethodAttribute)Attribute.GetCustomAttribute(method, typeof(ValidationMethodAttribute), false);
-							if (attribute == null || method.GetBaseDefinition() != method) continue;
-							ParameterInfo[] parameters = method.GetParameters();
-							if (parameters.Length != 1 || parameters[0].ParameterType != typeof(ValidationContext)) continue;
-							local.Add(new KeyValuePair<MethodInfo, ValidationMethodAttribute>(method, attribute));
-						}
-						methods.InsertRange(0, local);
+						ValidationMethodAttribute attribute = (ValidationMethodAttribute)Attribute.GetCustomAttribute(method, typeof(ValidationMethodAttribute), false);
+						if (attribute == null || method.GetBaseDefinition() != method) continue;
+						ParameterInfo[] parameters = method.GetParameters();
+						if (parameters.Length != 1 || parameters[0].ParameterType != typeof(ValidationContext)) continue;
+						local.Add(new KeyValuePair<MethodInfo, ValidationMethodAttribute>(method, attribute));
 					}
+					methods.InsertRange(0, local);
 				}
-				methodCache[type] = methods;
-				return methods;
 			}
+			methodCache[type] = methods;
+			return methods;
 		}
 
 		private static ValidationState StateOf(Type type)
