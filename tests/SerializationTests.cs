@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Validation;
 using Xunit;
 
 namespace SelvoFen.UIProcessDesigner.Tests
@@ -94,6 +95,25 @@ namespace SelvoFen.UIProcessDesigner.Tests
 				Assert.True(result.Failed);
 				Assert.Contains(result, m => m.Kind == SerializationMessageKind.Error);
 			}
+		}
+	
+		[Fact]
+		public void ValidationReportsAnUnnamedEntryAndABadActionTypeAndPassesTheSample()
+		{
+			SerializationResult result;
+			UIProcessForm form = Load(SamplePath, SamplePath + ".diagram", out result);
+			ValidationController controller = new ValidationController();
+			Assert.True(controller.Validate(form.Store, ValidationCategories.Open | ValidationCategories.Save | ValidationCategories.Menu));
+			Assert.Empty(controller.ErrorMessages);
+
+			using (Transaction t = form.Store.TransactionManager.BeginTransaction("break"))
+			{
+				form.FormResources.First().Name = "";
+				form.FormAction.ActionType = "Print";
+				t.Commit();
+			}
+			Assert.False(controller.Validate(form.Store, ValidationCategories.Save));
+			Assert.Equal(new[] { "FAW001FormActionError", "FAW001FormResourceError" }, controller.ErrorMessages.Select(m => m.Code).Distinct().OrderBy(c => c));
 		}
 	}
 }
