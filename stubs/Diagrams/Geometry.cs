@@ -72,12 +72,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		public bool IntersectsWith(RectangleD other) { return other.X < Right && X < other.Right && other.Y < Bottom && Y < other.Bottom; }
 		public void Offset(double dx, double dy) { X += dx; Y += dy; }
 
-		public static RectangleD Union(RectangleD a, RectangleD b)
-		{
-			double left = Math.Min(a.Left, b.Left), top = Math.Min(a.Top, b.Top);
-			return new RectangleD(left, top, Math.Max(a.Right, b.Right) - left, Math.Max(a.Bottom, b.Bottom) - top);
-		}
-
 		public bool Equals(RectangleD other) { return X == other.X && Y == other.Y && Width == other.Width && Height == other.Height; }
 		public override bool Equals(object obj) { return obj is RectangleD && Equals((RectangleD)obj); }
 		public override int GetHashCode() { return Location.GetHashCode() ^ (Size.GetHashCode() * 17); }

@@ -228,7 +228,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 	public sealed class LinkDecorator
 	{
 		public static readonly LinkDecorator DecoratorEmptyArrow = new LinkDecorator("EmptyArrow", false);
-		public static readonly LinkDecorator DecoratorFilledArrow = new LinkDecorator("FilledArrow", true);
 
 		private LinkDecorator(string name, bool filled) { Name = name; Filled = filled; }
 		public string Name { get; private set; }

@@ -91,15 +91,6 @@ namespace Microsoft.VisualStudio.Modeling.Design
 		public override string Description { get { return ResourceText.Get(Type, ResourceName, DescriptionKey); } }
 	}
 
-	/// <summary>Names a category kept in a resource of the domain model's assembly.</summary>
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
-	public sealed partial class CategoryResourceAttribute : System.ComponentModel.CategoryAttribute
-	{
-		private readonly string key; private readonly Type type; private readonly string resourceName;
-		public CategoryResourceAttribute(string categoryKey, Type type, string resourceName) : base(categoryKey) { key = categoryKey; this.type = type; this.resourceName = resourceName; }
-		protected override string GetLocalizedString(string value) { return ResourceText.Get(type, resourceName, key); }
-	}
-
 	internal static class ResourceText
 	{
 		internal static string Get(Type type, string resourceName, string key)

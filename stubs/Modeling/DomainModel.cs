@@ -74,7 +74,6 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public Store Store { get { return store; } }
 		public ReadOnlyCollection<DomainClassInfo> DomainClasses { get { return classes.Values.ToList().AsReadOnly(); } }
-		public ReadOnlyCollection<DomainRelationshipInfo> DomainRelationships { get { return classes.Values.OfType<DomainRelationshipInfo>().ToList().AsReadOnly(); } }
 		public ReadOnlyCollection<DomainPropertyInfo> DomainProperties { get { return properties.Values.ToList().AsReadOnly(); } }
 		public ReadOnlyCollection<DomainRoleInfo> DomainRoles { get { return roles.Values.ToList().AsReadOnly(); } }
 		public ReadOnlyCollection<DomainModel> DomainModels { get { return store.DomainModels; } }
@@ -154,13 +153,6 @@ namespace Microsoft.VisualStudio.Modeling
 		{
 			DomainPropertyInfo info;
 			properties.TryGetValue(id, out info);
-			return info;
-		}
-
-		public DomainPropertyInfo GetDomainProperty(Guid id)
-		{
-			DomainPropertyInfo info = FindDomainProperty(id);
-			if (info == null) throw new DomainDataNotFoundException(id);
 			return info;
 		}
 
@@ -256,11 +248,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public ReadOnlyCollection<DomainRoleInfo> AllDomainRolesPlayed
 		{
 			get { return Store.DomainDataDirectory.DomainRoles.Where(r => r.RolePlayer != null && IsDerivedFrom(r.RolePlayer)).ToList().AsReadOnly(); }
-		}
-
-		public ReadOnlyCollection<DomainRoleInfo> LocalDomainRolesPlayed
-		{
-			get { return Store.DomainDataDirectory.DomainRoles.Where(r => r.RolePlayer == this).ToList().AsReadOnly(); }
 		}
 
 		public ReadOnlyCollection<DomainClassInfo> AllDescendants
@@ -366,7 +353,6 @@ namespace Microsoft.VisualStudio.Modeling
 			}
 		}
 		public DomainRoleInfo SourceDomainRole { get { return DomainRoles.First(r => r.IsSource); } }
-		public DomainRoleInfo TargetDomainRole { get { return DomainRoles.First(r => !r.IsSource); } }
 	}
 
 	public partial class DomainPropertyInfo : DomainObjectInfo
@@ -421,8 +407,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public bool IsSource { get { return attribute.Order == DomainRoleOrder.Source; } }
 		public DomainRoleInfo OppositeDomainRole { get { return DomainRelationship.DomainRoles.First(r => r != this); } }
 		public Multiplicity Multiplicity { get { return attribute.Multiplicity; } }
-		public bool IsMany { get { return Multiplicity == Multiplicity.ZeroMany || Multiplicity == Multiplicity.OneMany; } }
-		public bool IsOptional { get { return Multiplicity == Multiplicity.ZeroOne || Multiplicity == Multiplicity.ZeroMany; } }
 		public string PropertyName { get { return attribute.PropertyName; } }
 		public bool IsPropertyGenerator { get { return attribute.IsPropertyGenerator; } }
 		/// <summary>The parent's role in an embedding relationship.</summary>

@@ -108,7 +108,6 @@ namespace Microsoft.VisualStudio.Modeling
 		protected virtual void MergeDisconnect(ModelElement sourceElement) { }
 		internal bool CallCanMerge(ProtoElementBase rootElement, ElementGroupPrototype prototype) { return CanMerge(rootElement, prototype); }
 		internal void CallMergeRelate(ModelElement sourceElement, ElementGroup elementGroup) { MergeRelate(sourceElement, elementGroup); }
-		internal void CallMergeDisconnect(ModelElement sourceElement) { MergeDisconnect(sourceElement); }
 		#endregion
 
 		public override string ToString()
@@ -197,7 +196,6 @@ namespace Microsoft.VisualStudio.Modeling
 			sourceRoleId = sourceDomainRoleId;
 		}
 
-		public ModelElement SourceElement { get { return sourceElement; } }
 		public DomainRoleInfo SourceDomainRole { get { return sourceElement.Store.DomainDataDirectory.GetDomainRole(sourceRoleId); } }
 
 		private List<T> Items

@@ -95,7 +95,6 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public void EnableRule(Type ruleType) { foreach (Rule rule in rules.Where(r => r.GetType() == ruleType)) rule.IsEnabled = true; }
 		public void DisableRule(Type ruleType) { foreach (Rule rule in rules.Where(r => r.GetType() == ruleType)) rule.IsEnabled = false; }
-		public bool IsRuleEnabled(Type ruleType) { return rules.Any(r => r.GetType() == ruleType && r.IsEnabled); }
 
 		private void Fire<TRule>(ModelElement element, Action<TRule> call) where TRule : Rule
 		{

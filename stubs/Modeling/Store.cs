@@ -43,7 +43,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public IDictionary<object, object> PropertyBag { get; private set; }
 		public bool Disposed { get; private set; }
 		public bool TransactionActive { get { return TransactionManager.InTransaction; } }
-		public bool InUndoRedoOrRollback { get { return TransactionManager.InRollback; } }
 		public ReadOnlyCollection<DomainModel> DomainModels { get { return domainModels.AsReadOnly(); } }
 
 		public void LoadDomainModels(params Type[] domainModelTypes)
@@ -196,20 +195,6 @@ namespace Microsoft.VisualStudio.Modeling
 			order.Remove(element);
 		}
 
-		public ModelElement FindElement(Guid id)
-		{
-			ModelElement element;
-			elements.TryGetValue(id, out element);
-			return element;
-		}
-
-		public ModelElement GetElement(Guid id)
-		{
-			ModelElement element = FindElement(id);
-			if (element == null) throw new ArgumentException("No element with id " + id, "id");
-			return element;
-		}
-
 		public ReadOnlyCollection<T> FindElements<T>() where T : ModelElement
 		{
 			return order.OfType<T>().ToList().AsReadOnly();
@@ -228,11 +213,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public ReadOnlyCollection<ModelElement> FindElements(DomainClassInfo domainClass, bool includeDerivedClasses)
 		{
 			return order.Where(e => includeDerivedClasses ? domainClass.ImplementationClass.IsInstanceOfType(e) : e.GetType() == domainClass.ImplementationClass).ToList().AsReadOnly();
-		}
-
-		public ReadOnlyCollection<ElementLink> FindElementLinks(DomainRelationshipInfo relationship)
-		{
-			return order.OfType<ElementLink>().Where(l => relationship.ImplementationClass.IsInstanceOfType(l)).ToList().AsReadOnly();
 		}
 	}
 
@@ -303,7 +283,6 @@ namespace Microsoft.VisualStudio.Modeling
 	{
 		private readonly TransactionManager manager;
 		internal readonly List<Action> UndoLog = new List<Action>();
-		internal readonly List<Action> PendingRules = new List<Action>();
 		internal readonly List<KeyValuePair<int, Action>> PendingTopLevelRules = new List<KeyValuePair<int, Action>>();
 
 		internal Transaction(TransactionManager manager, Transaction parent, string name, bool isSerializing)
@@ -321,10 +300,8 @@ namespace Microsoft.VisualStudio.Modeling
 		public Transaction TopLevelTransaction { get { Transaction t = this; while (t.Parent != null) t = t.Parent; return t; } }
 		public bool IsSerializing { get; private set; }
 		public bool IsActive { get; private set; }
-		public bool HasPendingChanges { get { return UndoLog.Count > 0; } }
 		public TransactionContext Context { get; private set; }
 		public Store Store { get { return manager.Store; } }
-		public int SequenceNumber { get { return UndoLog.Count; } }
 
 		public void Commit()
 		{

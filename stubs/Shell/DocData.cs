@@ -65,8 +65,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		private readonly List<ErrorListItem> errorListItems = new List<ErrorListItem>();
 		private Store store;
 		private ModelElement rootElement;
-		private int errorListSuspended;
-		private bool errorListPending;
 
 		protected ModelingDocData(IServiceProvider serviceProvider, Guid editorFactoryId) : base(serviceProvider, editorFactoryId)
 		{
@@ -77,21 +75,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		public ModelElement RootElement { get { return rootElement; } }
 		public Encoding Encoding { get; private set; }
 		public bool IsLoaded { get; private set; }
-		public IList<ModelingDocView> DocViews { get { return views.AsReadOnly(); } }
 
-		/// <summary>This document's serialization messages (validation messages go to the shell's error list).</summary>
-		public ReadOnlyCollection<ErrorListItem> ErrorListItems { get { return errorListItems.AsReadOnly(); } }
-		public event EventHandler ErrorListChanged;
-		public event EventHandler DocumentLoaded;
-		public event EventHandler DocumentSaved;
 
 		protected virtual string FormatList { get { return string.Empty; } }
-
-		/// <summary>FormatList ("description\npattern\n...") as a file dialog filter.</summary>
-		public string FileDialogFilter
-		{
-			get { return string.Join("|", FormatList.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries)); }
-		}
 
 		/// <summary>The model as it would be saved, to compare against.</summary>
 		protected virtual string SerializedModel { get { return string.Empty; } }
@@ -114,11 +100,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		public void LoadDocData(string fileName)
 		{
 			LoadDocData(fileName, false);
-		}
-
-		public void ReloadDocData()
-		{
-			LoadDocData(FileName, true);
 		}
 
 		private void LoadDocData(string fileName, bool isReload)
@@ -157,20 +138,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 			}
 		}
 
-		protected virtual void OnDocumentLoaded(EventArgs e)
-		{
-			if (DocumentLoaded != null) DocumentLoaded(this, e);
-		}
-
-		protected virtual void OnDocumentReloaded(EventArgs e)
-		{
-			if (DocumentLoaded != null) DocumentLoaded(this, e);
-		}
-
-		protected virtual void OnDocumentSaved(EventArgs e)
-		{
-			if (DocumentSaved != null) DocumentSaved(this, e);
-		}
+		protected virtual void OnDocumentLoaded(EventArgs e) { }
+		protected virtual void OnDocumentReloaded(EventArgs e) { }
+		protected virtual void OnDocumentSaved(EventArgs e) { }
 
 		public bool SaveDocData()
 		{
@@ -197,7 +167,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		{
 			errorListItems.Add(item);
 			if (SharedErrorList != null) SharedErrorList.Add(item);
-			OnErrorListChanged();
 		}
 
 		private void ClearErrorListItems()
@@ -209,27 +178,17 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 				if (SharedErrorList != null) SharedErrorList.Remove(item);
 			}
 			errorListItems.Clear();
-			OnErrorListChanged();
 			ResumeErrorListRefresh();
 		}
 
 		protected void SuspendErrorListRefresh()
 		{
-			errorListSuspended++;
 			if (SharedErrorList != null) SharedErrorList.SuspendRefresh();
 		}
 
 		protected void ResumeErrorListRefresh()
 		{
-			if (errorListSuspended > 0) errorListSuspended--;
 			if (SharedErrorList != null) SharedErrorList.ResumeRefresh();
-			if (errorListSuspended == 0 && errorListPending) OnErrorListChanged();
-		}
-
-		private void OnErrorListChanged()
-		{
-			errorListPending = errorListSuspended > 0;
-			if (!errorListPending && ErrorListChanged != null) ErrorListChanged(this, EventArgs.Empty);
 		}
 		#endregion
 

@@ -45,7 +45,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		protected virtual CommandID ContextMenuId { get { return null; } }
 		protected virtual string DefaultToolboxTabName { get { return string.Empty; } }
 		protected virtual int DefaultToolboxTabToolboxItemsCount { get { return 0; } }
-		public string ToolboxTabName { get { return DefaultToolboxTabName; } }
 
 		protected IHelpService SelectionHelpService { get { return GetService(typeof(IHelpService)) as IHelpService; } }
 		private IToolboxService Toolbox { get { return GetService(typeof(IToolboxService)) as IToolboxService; } }
@@ -144,7 +143,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		}
 
 		public override Control Window { get { return diagramView; } }
-		public DiagramView CurrentDiagramView { get { return diagramView; } }
 
 		public Diagram Diagram
 		{

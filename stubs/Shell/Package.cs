@@ -16,15 +16,11 @@ namespace Microsoft.VisualStudio
 	public static partial class VSConstants
 	{
 		public const int S_OK = 0;
-		public const int S_FALSE = 1;
-		public const int E_FAIL = unchecked((int)0x80004005);
 		public const uint VSITEMID_NIL = 0xFFFFFFFF;
-		public const uint VSITEMID_ROOT = 0xFFFFFFFE;
 	}
 
 	public static partial class ErrorHandler
 	{
-		public static bool Succeeded(int hr) { return hr >= 0; }
 		public static bool Failed(int hr) { return hr < 0; }
 
 		public static int ThrowOnFailure(int hr)
@@ -139,8 +135,6 @@ namespace Microsoft.VisualStudio.Shell
 		private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 		private readonly List<ModelingEditorFactory> editorFactories = new List<ModelingEditorFactory>();
 		private IServiceProvider site;
-
-		public IList<ModelingEditorFactory> EditorFactories { get { return editorFactories.AsReadOnly(); } }
 
 		/// <summary>Sites the package; services the site lacks (menu commands, selection monitor, error list,
 		/// help context, toolbox) are supplied by the package, and Initialize runs.</summary>

@@ -73,8 +73,6 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		public ReadOnlyCollection<ModelElement> ValidationSubjects { get; private set; }
 
 		public ValidationMessage LogError(string description, string code, params ModelElement[] elements) { return Log(description, code, ValidationMessageKind.Error, elements); }
-		public ValidationMessage LogWarning(string description, string code, params ModelElement[] elements) { return Log(description, code, ValidationMessageKind.Warning, elements); }
-		public ValidationMessage LogMessage(string description, string code, params ModelElement[] elements) { return Log(description, code, ValidationMessageKind.Message, elements); }
 
 		private ValidationMessage Log(string description, string code, ValidationMessageKind kind, ModelElement[] elements)
 		{
