@@ -23,8 +23,8 @@ namespace SelvoFen.UIProcessDesigner
 			// Add the embedding relationships from this domain model to the list of role IDs to visit.
 			DomainRoles.Add(UIProcessFormHasFormResources.ElementDomainRoleId, true);
 			// Deleting follows both the form-resource and the form-action embeddings, so deleting
-			// a form also reaches its resources and actions. The copy closure below registers only
-			// the form-action role, so a copied form does not bring its resources along.
+			// a form also reaches its resources and actions. The copy closure below registers the
+			// same two roles, so a copied form brings its resources and actions along.
 			// Registering the same role id twice throws ArgumentException from
 			// HybridDictionary.Add, including from a derived partial class.
 			DomainRoles.Add(UIProcessFormHasFormAction.FormActionDomainRoleId, true);
@@ -121,6 +121,7 @@ namespace SelvoFen.UIProcessDesigner
 		public UIProcessDesignerCopyClosureBase()
 		{
 			// Add the embedding relationships from this domain model to the list of role IDs to visit.
+			DomainRoles.Add(UIProcessFormHasFormResources.ElementDomainRoleId, true);
 			DomainRoles.Add(UIProcessFormHasFormAction.FormActionDomainRoleId, true);
 		}
 		#endregion
