@@ -110,12 +110,12 @@ namespace SelvoFen.UIProcessDesigner
 				// with.
 				if (valueString != null)
 				{
-					bool isValid;
+					bool notApplicable;
 					// An unparseable value is reported and ignored instead of failing the whole
 					// load, so the property keeps its current value.
-					if (SerializationUtilities.TryGetValue(SerializationUtilities.UnescapeXmlString(valueString), out isValid))
+					if (SerializationUtilities.TryGetValue(SerializationUtilities.UnescapeXmlString(valueString), out notApplicable))
 					{
-						addressEntryNA.NotApplicable = isValid;
+						addressEntryNA.NotApplicable = notApplicable;
 					}
 					else
 					{

@@ -619,7 +619,7 @@ namespace SelvoFen.UIProcessDesigner {
 			}
 			AddressEntry addressEntry = element as AddressEntry;
 			// The entry's Name is the last segment of its qualified name.
-			string fileName = addressEntry.Name;
+			string name = addressEntry.Name;
 			string qualifier = null;
 			// Without a containing form the name stands alone under the root.
 			ModelElement container = addressEntry.UIProcessForm;
@@ -629,17 +629,17 @@ namespace SelvoFen.UIProcessDesigner {
 			}
 			// With no container, or an empty container name, Name Home gives "/Home".
 			if (string.IsNullOrEmpty(qualifier)) {
-				qualifier = string.Format(CultureInfo.CurrentCulture, "/{0}", fileName);
+				qualifier = string.Format(CultureInfo.CurrentCulture, "/{0}", name);
 			}
 			else {
 				// A container name already reported as fully qualified is joined as is:
 				// "/Proc/Form1" and Home give "/Proc/Form1/Home". Otherwise a leading slash is
 				// added: "Form1" and Home give "/Form1/Home".
 				if (SimpleMonikerResolver.IsFullyQualified(qualifier)) {
-					qualifier = string.Format(CultureInfo.CurrentCulture, "{0}/{1}", qualifier, fileName);
+					qualifier = string.Format(CultureInfo.CurrentCulture, "{0}/{1}", qualifier, name);
 				}
 				else {
-					qualifier = string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", qualifier, fileName);
+					qualifier = string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", qualifier, name);
 				}
 			}
 			return qualifier;

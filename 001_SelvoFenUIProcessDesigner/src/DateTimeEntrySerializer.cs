@@ -383,10 +383,10 @@ namespace SelvoFen.UIProcessDesigner {
             if ((element == null)) {
                 throw new System.ArgumentNullException("element");
             }
-            global::SelvoFen.UIProcessDesigner.DateTimeEntry dest = (element as global::SelvoFen.UIProcessDesigner.DateTimeEntry);
-            string name = dest.Name;
+            global::SelvoFen.UIProcessDesigner.DateTimeEntry typedElement = (element as global::SelvoFen.UIProcessDesigner.DateTimeEntry);
+            string name = typedElement.Name;
             string containerPath = null;
-            ModelElement parent = dest.UIProcessForm;
+            ModelElement parent = typedElement.UIProcessForm;
             if ((parent != null)) {
                 DomainClassXmlSerializer serializer = directory.GetSerializer(parent.GetDomainClass().Id);
                 containerPath = serializer.CalculateQualifiedName(directory, parent);
@@ -419,8 +419,8 @@ namespace SelvoFen.UIProcessDesigner {
             if ((element == null)) {
                 throw new System.ArgumentNullException("element");
             }
-            global::SelvoFen.UIProcessDesigner.DateTimeEntry dest = (element as global::SelvoFen.UIProcessDesigner.DateTimeEntry);
-            ModelElement parent = dest.UIProcessForm;
+            global::SelvoFen.UIProcessDesigner.DateTimeEntry typedElement = (element as global::SelvoFen.UIProcessDesigner.DateTimeEntry);
+            ModelElement parent = typedElement.UIProcessForm;
             // The qualifier comes from the parent form's serializer. An element with no parent
             // form gets an empty qualifier.
             if ((parent != null)) {

@@ -411,13 +411,13 @@ namespace SelvoFen.UIProcessDesigner
 			{
 				throw new ArgumentNullException("partition");
 			}
-			Moniker element = null;
+			Moniker moniker = null;
 			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
 			{
 				String localName = reader.LocalName;
 				if (string.Compare(localName, this.MonikerTagName, StringComparison.CurrentCulture) == 0)
 				{
-					element = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+					moniker = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 				}
 				else
 				{
@@ -432,11 +432,11 @@ namespace SelvoFen.UIProcessDesigner
 					{
 						// Resolve derived type name
 						FormResourceSerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClass.Id) as FormResourceSerializer;
-						element = derivedClassSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+						moniker = derivedClassSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
 			}
-			return element;
+			return moniker;
 		}
 
 		/// <summary>
@@ -660,22 +660,22 @@ namespace SelvoFen.UIProcessDesigner
 				// Serialize the child relationship instance. Note: the child relationship serializer is invoked even if the 
 				//       relationship instance is being serialized as a short-form because it may choose to serialize with a
 				//       stable id if duplicated. 
-				Type expectedSubClass = typeof(EntryTransition);
+				Type relType = typeof(EntryTransition);
 				// A plain EntryTransition is written in short form, as a moniker of the next
 				// element, and a subclass is written in full by its own serializer. The reader
 				// expects the same split: a moniker is tried first, then a full relationship
 				// instance.
-				if (!(linkedElement.GetType() == expectedSubClass))
+				if (!(linkedElement.GetType() == relType))
 				{
-					DomainClassXmlSerializer relSerializer2 = serializationContext.Directory.GetSerializer(linkedElement.GetDomainClass().Id);
-					relSerializer2.Write(serializationContext, linkedElement, writer);
+					DomainClassXmlSerializer linkSerializer = serializationContext.Directory.GetSerializer(linkedElement.GetDomainClass().Id);
+					linkSerializer.Write(serializationContext, linkedElement, writer);
 				}
 				else
 				{
-					ModelElement linkedElement2 = linkedElement.Next;
+					ModelElement nextElement = linkedElement.Next;
 
-					DomainClassXmlSerializer relSerializer2 = serializationContext.Directory.GetSerializer(linkedElement2.GetDomainClass().Id);
-					relSerializer2.WriteMoniker(serializationContext, linkedElement2, writer, element, relSerializer);
+					DomainClassXmlSerializer nextSerializer = serializationContext.Directory.GetSerializer(nextElement.GetDomainClass().Id);
+					nextSerializer.WriteMoniker(serializationContext, nextElement, writer, element, relSerializer);
 				}
 				writer.WriteEndElement();
 			}
@@ -700,7 +700,7 @@ namespace SelvoFen.UIProcessDesigner
 			// "/Main/Login". With an owner part that is already fully qualified, it is used as is,
 			// followed by "/Login".
 			FormResource localElement = element as FormResource;
-			string typePart = localElement.Name;
+			string namePart = localElement.Name;
 			string modelPart = null;
 			ModelElement modelElement = localElement.UIProcessForm;
 			if (modelElement != null)
@@ -711,13 +711,13 @@ namespace SelvoFen.UIProcessDesigner
 
 			if (string.IsNullOrEmpty(modelPart))
 			{
-				return string.Format(CultureInfo.CurrentCulture, "/{0}", typePart);
+				return string.Format(CultureInfo.CurrentCulture, "/{0}", namePart);
 			}
 			if (SimpleMonikerResolver.IsFullyQualified(modelPart))
 			{
-				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", modelPart, typePart);
+				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", modelPart, namePart);
 			}
-			return string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", modelPart, typePart);
+			return string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", modelPart, namePart);
 		}
 
 		/// <summary>

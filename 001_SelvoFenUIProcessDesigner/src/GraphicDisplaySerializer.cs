@@ -352,7 +352,7 @@ namespace SelvoFen.UIProcessDesigner
 			
 			#endregion
 
-			Moniker newModelElement = null;
+			Moniker newMoniker = null;
 
 			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
 			{
@@ -363,7 +363,7 @@ namespace SelvoFen.UIProcessDesigner
 				if (string.Compare(xmlName, MonikerTagName, StringComparison.CurrentCulture) == 0 ) 
 				{
 					// Ok, the current class should be serialized as a moniker,
-					newModelElement = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+					newMoniker = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 				}
 				else
 				{				
@@ -378,12 +378,12 @@ namespace SelvoFen.UIProcessDesigner
 					{
 						// Ok, one of the descendant classes should be serialized as a moniker,
 					    GraphicDisplaySerializer classSerializer = serializationContext.Directory.GetSerializer(classInfo.Id) as GraphicDisplaySerializer;
-						newModelElement = classSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+						newMoniker = classSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
 			}
 
-			return newModelElement;
+			return newMoniker;
 		}
 
 		/// <summary>

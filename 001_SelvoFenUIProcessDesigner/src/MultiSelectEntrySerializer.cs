@@ -370,11 +370,11 @@ namespace SelvoFen.UIProcessDesigner
 
             // Line and column are only known when the reader tracks positions. A reader without
             // IXmlLineInfo leaves the moniker with its default position rather than failing.
-            System.Xml.IXmlLineInfo reader_ = reader as System.Xml.IXmlLineInfo;
-            if (reader_ != null)
+            System.Xml.IXmlLineInfo lineInfo = reader as System.Xml.IXmlLineInfo;
+            if (lineInfo != null)
             {
-                instance.Line = reader_.LineNumber;
-                instance.Column = reader_.LinePosition;
+                instance.Line = lineInfo.LineNumber;
+                instance.Column = lineInfo.LinePosition;
             }
 
             return instance;

@@ -568,29 +568,29 @@ namespace SelvoFen.UIProcessDesigner
 			string localName = nameEntry.Name;
 	
 			// Get the name of the element this element is embedded in.
-			string elementName = null;
+			string parentQualifiedName = null;
 			
 			ModelElement parentElement = nameEntry.UIProcessForm;
 			DomainClassXmlSerializer serializer;
 			if (parentElement != null)
 			{
 				serializer = directory.GetSerializer(parentElement.GetDomainClass().Id);
-				elementName = serializer.CalculateQualifiedName(directory, parentElement);
+				parentQualifiedName = serializer.CalculateQualifiedName(directory, parentElement);
 			}
 	
-			if (string.IsNullOrEmpty(elementName))
+			if (string.IsNullOrEmpty(parentQualifiedName))
 			{
 				return string.Format(CultureInfo.CurrentCulture, "/{0}", localName);
 			}
 	
 			// A fully qualified parent name already carries its own leading path, so only a
 			// separator is added in that case.
-			if (SimpleMonikerResolver.IsFullyQualified(elementName))
+			if (SimpleMonikerResolver.IsFullyQualified(parentQualifiedName))
 			{
-				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", elementName, localName);
+				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", parentQualifiedName, localName);
 			}
 	
-			return string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", elementName, localName);		
+			return string.Format(CultureInfo.CurrentCulture, "/{0}/{1}", parentQualifiedName, localName);		
 		}
 
 		/// <summary>

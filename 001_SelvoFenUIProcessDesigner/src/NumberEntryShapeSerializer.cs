@@ -329,11 +329,11 @@ namespace SelvoFen.UIProcessDesigner
                 // Location, line and column are kept so that a reference that fails to resolve
                 // later can be reported at its place in the file.
                 moniker.Location = serializationContext.Location;
-                System.Xml.IXmlLineInfo serviceProvider = reader as System.Xml.IXmlLineInfo;
-                if (serviceProvider != null)
+                System.Xml.IXmlLineInfo lineInfo = reader as System.Xml.IXmlLineInfo;
+                if (lineInfo != null)
                 {
-                    moniker.Line = serviceProvider.LineNumber;
-                    moniker.Column = serviceProvider.LinePosition;
+                    moniker.Line = lineInfo.LineNumber;
+                    moniker.Column = lineInfo.LinePosition;
                 }
                 return moniker;
             }			

@@ -224,12 +224,12 @@ namespace SelvoFen.UIProcessDesigner
 					DomainClassXmlSerializer currentDomainClassSerializer = serializationContext.Directory.GetSerializer(currentDomainClass.Id);
 					if (currentDomainClassSerializer != null)
 					{
-						string monikerTagName = currentDomainClassSerializer.XmlTagName;
-						if (!String.IsNullOrEmpty(monikerTagName))
+						string xmlTagName = currentDomainClassSerializer.XmlTagName;
+						if (!String.IsNullOrEmpty(xmlTagName))
 						{
 							// Note that some the registered XmlTagName for these descendants may be
 							// the same as in the XmlTagName of the base class.
-							derivedClasses.Add(monikerTagName, currentDomainClass);
+							derivedClasses.Add(xmlTagName, currentDomainClass);
 						}
 					}
 				}

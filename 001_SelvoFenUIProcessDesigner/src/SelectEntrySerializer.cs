@@ -749,11 +749,11 @@ using System.Globalization;
 			// The qualifier is inherited from the owning form. An entry with no form gets an empty
 			// qualifier, which is never null.
 			var instance = element as SelectEntry;
-			var ff = instance.UIProcessForm;
-			if (ff != null)
+			var uiProcessForm = instance.UIProcessForm;
+			if (uiProcessForm != null)
 			{
-				var serializer = directory.GetSerializer(ff.GetDomainClass().Id);
-				return serializer.GetMonikerQualifier(directory, ff);
+				var serializer = directory.GetSerializer(uiProcessForm.GetDomainClass().Id);
+				return serializer.GetMonikerQualifier(directory, uiProcessForm);
 			}
 			else
 				return string.Empty;

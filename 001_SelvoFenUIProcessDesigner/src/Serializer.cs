@@ -295,14 +295,14 @@ namespace SelvoFen.UIProcessDesigner
 			}
 			#endregion
 
-			global::Microsoft.VisualStudio.Modeling.Moniker newElement = null;
+			global::Microsoft.VisualStudio.Modeling.Moniker newMoniker = null;
 			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == global::System.Xml.XmlNodeType.Element)
 			{
 				// Valid element.  Check to see if it matches our Moniker or any of our derived classes' Monikers.
 				string localName = reader.LocalName;
 				if (0 == string.Compare(localName, this.MonikerTagName, global::System.StringComparison.CurrentCulture))
 				{
-					newElement = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+					newMoniker = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 				}
 				else
 				{
@@ -318,11 +318,11 @@ namespace SelvoFen.UIProcessDesigner
 						// FormActionShapeSerializer makes the cast null and the following call
 						// throw.
 						FormActionShapeSerializer derivedMonikerSerializer = serializationContext.Directory.GetSerializer(domainClassInfo.Id) as FormActionShapeSerializer;
-						newElement = derivedMonikerSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+						newMoniker = derivedMonikerSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
 			}
-			return newElement;
+			return newMoniker;
 		}
 
 		/// <summary>

@@ -371,16 +371,16 @@ namespace SelvoFen.UIProcessDesigner
 							xrSettings.ConformanceLevel = ConformanceLevel.Auto;
 							xrSettings.ValidationType = ValidationType.Schema;
 							xrSettings.Schemas = sSet;
-							UIProcessDesignerSerializationBehaviorSchemaValidationCallback validifier = new UIProcessDesignerSerializationBehaviorSchemaValidationCallback(serializationContext);
+							UIProcessDesignerSerializationBehaviorSchemaValidationCallback validationCallback = new UIProcessDesignerSerializationBehaviorSchemaValidationCallback(serializationContext);
 							// Validation errors are added to the serialization context as messages
 							// rather than raised as exceptions.
-							xrSettings.ValidationEventHandler += validifier.Handler;
+							xrSettings.ValidationEventHandler += validationCallback.Handler;
 
 							using (XmlReader inner = XmlReader.Create(reader, xrSettings))
 							{
 								// Set after the wrapping reader exists so validation messages
 								// report positions from the reader that is actually validating.
-								validifier.Reader = inner;
+								validationCallback.Reader = inner;
 								Read(serializationContext, element, inner);
 							}
 							// The validated read replaces the plain read below; returning here

@@ -595,11 +595,11 @@ namespace SelvoFen.UIProcessDesigner
 			// "/Main" and the name "Ok" give "/Main/Ok".
 			string name = dslYesNoEntry.Name;
 			string parentMoniker = null;
-			ModelElement formResource = dslYesNoEntry.UIProcessForm;
-			if(formResource != null)
+			ModelElement parentForm = dslYesNoEntry.UIProcessForm;
+			if(parentForm != null)
 			{
-				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(formResource.GetDomainClass().Id);
-				parentMoniker = parentSerializer.CalculateQualifiedName(directory, (ModelElement)formResource);
+				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(parentForm.GetDomainClass().Id);
+				parentMoniker = parentSerializer.CalculateQualifiedName(directory, (ModelElement)parentForm);
 			}
 
 			// With no owning form, or when the form yields an empty name, the entry becomes a root
@@ -643,11 +643,11 @@ namespace SelvoFen.UIProcessDesigner
 			YesNoEntry dslYesNoEntry = element as YesNoEntry;
 			// The qualifier is passed on from the owning form, so entries resolve in the same
 			// scope as their form. An entry with no form has an empty qualifier.
-			ModelElement formResource = dslYesNoEntry.UIProcessForm;
-			if(formResource != null)
+			ModelElement parentForm = dslYesNoEntry.UIProcessForm;
+			if(parentForm != null)
 			{
-				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(formResource.GetDomainClass().Id);
-				return parentSerializer.GetMonikerQualifier(directory, (ModelElement)formResource);
+				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(parentForm.GetDomainClass().Id);
+				return parentSerializer.GetMonikerQualifier(directory, (ModelElement)parentForm);
 			}
 			else
 			{
