@@ -98,7 +98,7 @@ namespace SelvoFen.UIProcessDesigner
 
 		#region Serializer methods
 		/// <summary>
-		/// Serializes an instance of the domain class from the XmlStream.
+		/// Deserializes an instance of the domain class from the XmlReader.
 		/// </summary>
 		/// <param name="serializationContext">Serialization context</param>
 		/// <param name="element">The domain class instance to deserialize into.  May not be <see langword="null"/>.</param>

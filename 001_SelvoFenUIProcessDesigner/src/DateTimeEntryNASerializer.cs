@@ -11,7 +11,7 @@ namespace SelvoFen.UIProcessDesigner
         private System.Collections.Generic.Dictionary<string, Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedClassMonikers;
 
 		/// <summary>
-		/// DomainClassSerializer constructor.
+		/// DomainClassXmlSerializer constructor.
 		/// </summary>
 		public DateTimeEntryNASerializer()
 		{

@@ -195,7 +195,7 @@ namespace SelvoFen.UIProcessDesigner
 			else if (element is FormAction)
 			{
 				// FormAction is the only non-link type here that reaches its form through
-				// UIProcessFormHasActions rather than UIProcessFormHasResources.
+				// UIProcessFormHasFormAction rather than UIProcessFormHasFormResources.
 				parentElement = GetParentForFormAction(element as FormAction);
 			}
 			else
@@ -220,7 +220,7 @@ namespace SelvoFen.UIProcessDesigner
 		{
 			// Returns null when the resource is not yet held by a form.
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -230,7 +230,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForAddressEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -240,7 +240,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForDateEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -250,7 +250,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForDateEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -260,7 +260,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForDateTimeEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -270,7 +270,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForDateTimeEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -280,7 +280,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForGraphicDisplay(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -290,7 +290,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForGraphicAnnotation(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -300,7 +300,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForSelectEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -310,7 +310,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForSingleSelectEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -320,7 +320,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForSingleSelectOtherEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -330,7 +330,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForMultiSelectEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -340,7 +340,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForMultiSelectOtherEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -350,7 +350,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForNameEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -360,7 +360,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForNoteEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -370,7 +370,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForNumberEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -380,7 +380,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForNumberEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -390,7 +390,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForPasswordEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -400,7 +400,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForPhoneEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -410,7 +410,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForPhoneEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -420,7 +420,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForPostalCodeEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -430,7 +430,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForPostalCodeEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -440,7 +440,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForSignatureCaptureEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -450,7 +450,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForTextEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -460,7 +460,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForUserLoginEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -470,7 +470,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForYesNoEntry(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -481,7 +481,7 @@ namespace SelvoFen.UIProcessDesigner
 		{
 			// Returns null when the action is not yet held by a form.
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasActions relationship
+			// Check for a single parent through the UIProcessFormHasFormAction relationship
 			parent = root.UIProcessForm;
 
 			return parent;
@@ -492,7 +492,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForAddressEntryNA(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -502,7 +502,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForDataField(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}
@@ -512,7 +512,7 @@ namespace SelvoFen.UIProcessDesigner
 		public static UIProcessForm GetParentForConditional(FormResource root)
 		{
 			UIProcessForm parent;
-			// Check for a single parent through the UIProcessFormHasResources relationship
+			// Check for a single parent through the UIProcessFormHasFormResources relationship
 			parent = root.UIProcessForm;
 			return parent;
 		}

@@ -31,11 +31,11 @@ namespace SelvoFen.UIProcessDesigner
 		/// </summary>
 		public override string XmlTagName { [global::System.Diagnostics.DebuggerStepThrough] get { return @"graphicEntryShape"; } }
 		/// <summary>
-		/// Gets the XML element name for <see cref="GraphicEntryShapeMonikerSerializer "/>.
+		/// Gets the XML element name for <see cref="GraphicEntryShapeSerializer"/>.
 		/// </summary>
 		public override string MonikerTagName { [global::System.Diagnostics.DebuggerStepThrough] get { return @"graphicEntryShapeMoniker"; } }
 		/// <summary>
-		/// Gets the XML attribute name for <see cref="GraphicEntryShapeMonikerSerializer "/>.
+		/// Gets the XML attribute name for <see cref="GraphicEntryShapeSerializer"/>.
 		/// </summary>
 		public override string MonikerAttributeName { [global::System.Diagnostics.DebuggerStepThrough] get { return @"Id"; } }
 		

@@ -22,7 +22,7 @@ namespace SelvoFen.UIProcessDesigner
         {
         }
 
-        #region DomainClassSerializer overrides
+        #region DomainClassXmlSerializer overrides
 
         /// <summary>
         /// Gets the xml tag name.

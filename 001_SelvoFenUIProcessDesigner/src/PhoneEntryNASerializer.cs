@@ -241,7 +241,7 @@ namespace SelvoFen.UIProcessDesigner
 		private Dictionary<string, DomainClassInfo> derivedClassMonikers;
 
 		/// <summary>
-		/// Tries to create a moniker to any element that matches the XmlSource.
+		/// Tries to create a moniker to any element that matches the XmlReader.
 		/// Method is "virtual" so derived classes can extend the behavior.
 		/// </summary>
 		/// <param name="serializationContext">SerializationContext</param>

@@ -243,7 +243,7 @@ namespace SelvoFen.UIProcessDesigner
 				foreach (global::Microsoft.VisualStudio.Modeling.DomainClassInfo childInfo in allChildren)
 				{
 					// Only add instanciable classes, which is consistent with the
-					// algorithm in DomainClassNamedSerializer.TryCreateInstance.
+					// algorithm in DomainClassXmlSerializer.TryCreateInstance.
 					global::System.Type childInfoType = childInfo.ImplementationClass;
 					// Abstract classes are left out because CreateInstance could not construct
 					// them; a tag for an abstract type therefore falls through to a null result.

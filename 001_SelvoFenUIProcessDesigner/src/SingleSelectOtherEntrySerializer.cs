@@ -537,7 +537,7 @@ namespace SelvoFen.UIProcessDesigner {
 		#region Additional code
 
 		/// <summary>
-		/// If a <see cref="DomainClassSerializer"/> for this type of model element 
+		/// If a <see cref="DomainClassXmlSerializer"/> for this type of model element 
 		/// produces moniker that can be addressed in any context then it is considered to be 'public'
 		/// and is qualified with just the package name as:
 		/// /packageName1/packageName2/...../elementName

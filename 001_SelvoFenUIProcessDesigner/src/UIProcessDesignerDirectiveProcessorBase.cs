@@ -167,7 +167,7 @@ namespace SelvoFen.UIProcessDesigner
         ///
         ///     public string ConvertUIProcessFormRelativePathToTemplateRelativePath(string path)
         ///     {
-        ///       string modelPath = "file1.uiprocess";
+        ///       string modelPath = "file1.uip";
         ///       string templatePath = "t2.tt";
         ///       return ConvertModelRelativePathToTemplateRelativePath(modelPath, templatePath, path);
         ///     }
@@ -351,7 +351,7 @@ namespace SelvoFen.UIProcessDesigner
         /// SerializationResult serializationResult = new SerializationResult();
         /// uiprocessformTransaction = this.Store.TransactionManager.BeginTransaction("Load", true);
         /// // load the model
-        /// this.uiprocessformValue = UIProcessDesignerSerializationHelper.Instance.LoadModel(serializationResult, this.Store, "name.uiprocess", null, null);
+        /// this.uiprocessformValue = UIProcessDesignerSerializationHelper.Instance.LoadModel(serializationResult, this.Store, "name.uip", null, null);
         ///
         /// </code>
         /// </para>
@@ -360,7 +360,7 @@ namespace SelvoFen.UIProcessDesigner
         /// </para>
         /// <code>
         /// // load the model with the diagram
-        /// this.uiprocessformValue = UIProcessDesignerSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store, "name.uiprocess", diagramFileName, null, null);
+        /// this.uiprocessformValue = UIProcessDesignerSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store, "name.uip", diagramFileName, null, null);
         /// </code>
         /// <para>
         /// If there were any serialization errors then an exception is thrown, otherwise the transaction is committed.
@@ -461,7 +461,7 @@ namespace SelvoFen.UIProcessDesigner
                             new CodeTypeReference("System.String"), "diagramFileName");
 
                         // The diagram file is taken to be the model path plus ".diagram"; for
-                        // "C:\m\a.uiprocess" it is "C:\m\a.uiprocess.diagram".
+                        // "C:\m\a.uip" it is "C:\m\a.uip.diagram".
                         diagramFileAssignment = new CodeAssignStatement(
                             new CodeVariableReferenceExpression("diagramFileName"),
                             new CodeBinaryOperatorExpression(
@@ -469,7 +469,7 @@ namespace SelvoFen.UIProcessDesigner
                                 CodeBinaryOperatorType.Add,
                                 new CodePrimitiveExpression(".diagram")));
 
-                        // SerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store, "name.uiprocess", diagramFileName, null, null)
+                        // SerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store, "name.uip", diagramFileName, null, null)
                         loadModelInvocation = new CodeMethodInvokeExpression(
                             new CodeMethodReferenceExpression(
                                 new CodeFieldReferenceExpression(
@@ -487,7 +487,7 @@ namespace SelvoFen.UIProcessDesigner
                     }
                     else
                     {
-                        // SerializationHelper.Instance.LoadModel(serializationResult, this.Store, "name.uiprocess", null, null)
+                        // SerializationHelper.Instance.LoadModel(serializationResult, this.Store, "name.uip", null, null)
                         loadModelInvocation = new CodeMethodInvokeExpression(
                             new CodeMethodReferenceExpression(
                                 new CodeFieldReferenceExpression(

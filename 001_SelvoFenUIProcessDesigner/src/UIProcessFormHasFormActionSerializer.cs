@@ -32,7 +32,7 @@ namespace SelvoFen.UIProcessDesigner
 		#region Public methods
 
 		/// <summary>
-		/// Gets the tag use to identify XMl element during serialization.
+		/// Gets the tag use to identify XML element during serialization.
 		/// </summary>
 		public override string XmlTagName
 		{
@@ -44,7 +44,7 @@ namespace SelvoFen.UIProcessDesigner
 		}
 
 		/// <summary>
-		/// Gets the tag use to identify XMl element during serialization.
+		/// Gets the tag use to identify XML element during serialization.
 		/// </summary>
 		public override string MonikerTagName
 		{
@@ -56,7 +56,7 @@ namespace SelvoFen.UIProcessDesigner
 		}
 
 		/// <summary>
-		/// Gets the tag use to identify XMl element during serialization.
+		/// Gets the tag use to identify XML element during serialization.
 		/// </summary>
 		public override string MonikerAttributeName
 		{
