@@ -480,10 +480,9 @@ namespace SelvoFen.UIProcessDesigner
 
 			// Write start element tag, in the schema namespace of the root element
 			// settings if one is given.
-			bool haveRootElement = rootElementSettings != null && !String.IsNullOrEmpty(rootElementSettings.SchemaTargetNamespace);
 			// The namespace is used only when a non-empty one is given; otherwise the element is
 			// written unqualified.
-			if (haveRootElement)
+			if (rootElementSettings != null && !String.IsNullOrEmpty(rootElementSettings.SchemaTargetNamespace))
 			{
 				writer.WriteStartElement(XmlTagName, rootElementSettings.SchemaTargetNamespace);
 			}

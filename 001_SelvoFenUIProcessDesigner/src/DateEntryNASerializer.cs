@@ -216,7 +216,7 @@ UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue
 					foreach (var descendant in descendants)
 					{
 						// Skip creating instances for abstract derived classes.
-						Type implementationType = (descendant.ImplementationClass as Type);
+						Type implementationType = descendant.ImplementationClass;
 						// Abstract descendants cannot be instantiated, so their tags are left out
 						// and such an element falls through to a null result.
 						if (implementationType.IsAbstract)

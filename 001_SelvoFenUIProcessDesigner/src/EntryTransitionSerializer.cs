@@ -382,12 +382,11 @@ namespace SelvoFen.UIProcessDesigner
 		/// <returns>ModelElement instance</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition targetPartition = partition;
 			// Both ends start as placeholders. Previous is filled in by whoever owns the reading,
 			// and Next is set from the moniker in ReadTargetRolePlayer.
 			RoleAssignment[] linkRoleAssignments = new RoleAssignment[]{RoleAssignment.CreatePlaceholderRoleAssignment(EntryTransition.PreviousDomainRoleId),RoleAssignment.CreatePlaceholderRoleAssignment(EntryTransition.NextDomainRoleId)};
 			
-			return new EntryTransition( targetPartition, linkRoleAssignments );
+			return new EntryTransition( partition, linkRoleAssignments );
 			
 		}
 		#endregion

@@ -554,7 +554,7 @@ namespace SelvoFen.UIProcessDesigner
 				writer.WriteStartElement(XmlTagName);
 			}
 
-			if (rootElementSettings != null && rootElementSettings.Version != (Version)null)
+			if (rootElementSettings != null && rootElementSettings.Version != null)
 			{
 				writer.WriteAttributeString("dslVersion", rootElementSettings.Version.ToString(4));
 			}

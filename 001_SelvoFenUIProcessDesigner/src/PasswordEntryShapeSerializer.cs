@@ -199,8 +199,7 @@ namespace SelvoFen.UIProcessDesigner
                     id = new Guid(idString);
                 }
 
-                ModelElement element = new PasswordEntryShape(partition, new PropertyAssignment(ElementFactory.IdPropertyAssignment, id));
-                return element;
+                return new PasswordEntryShape(partition, new PropertyAssignment(ElementFactory.IdPropertyAssignment, id));
             }
             catch (ArgumentNullException)
             {

@@ -516,8 +516,7 @@ namespace SelvoFen.UIProcessDesigner
 			if (qualifierRolePlayer != null)
 			{
 				DomainClassXmlSerializer serializer = directory.GetSerializer(qualifierRolePlayer.GetDomainClass().Id);
-				string qualifier = serializer.GetMonikerQualifier(directory, qualifierRolePlayer);
-				return qualifier;
+				return serializer.GetMonikerQualifier(directory, qualifierRolePlayer);
 			}
 			// An entry with no owning form has an empty qualifier, never null.
 			return string.Empty;

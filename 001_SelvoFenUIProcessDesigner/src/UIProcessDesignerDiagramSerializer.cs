@@ -190,7 +190,7 @@ namespace SelvoFen.UIProcessDesigner
 			{
 				foreach (DomainClassInfo derivedDomainClassInfo in derivedDomainClasses)
 				{
-					Type implementationClass = (Type)derivedDomainClassInfo.ImplementationClass;
+					Type implementationClass = derivedDomainClassInfo.ImplementationClass;
 					if (!implementationClass.IsAbstract)
 					{
 						DomainClassXmlSerializer serializerForDerivedClass = serializationContext.Directory.GetSerializer(derivedDomainClassInfo.Id);

@@ -353,14 +353,13 @@ namespace SelvoFen.UIProcessDesigner
 		/// <returns>ModelElement instance created from the serialized content - or null, if the element cannot be created.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			Partition p = partition;
 			// Both roles start as placeholders so the link can exist before its role players are
 			// known; only the FormAction role is set later, in ReadTargetRolePlayer.
 			RoleAssignment[] roleInfo = new RoleAssignment[] { RoleAssignment.CreatePlaceholderRoleAssignment(UIProcessFormHasFormAction.UIProcessFormDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(UIProcessFormHasFormAction.FormActionDomainRoleId) };
 			// This performs a two-phase construction if there is a variable to
 			// assign to; the relationship needs to be registered with the local variable
 			// before the properties and roles are set.
-			return new UIProcessFormHasFormAction(p, roleInfo);
+			return new UIProcessFormHasFormAction(partition, roleInfo);
 		}
 
 		/// <summary>

@@ -276,7 +276,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.String>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.Name = (System.String)tempValue;
+						local.Name = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -295,7 +295,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.String>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.Version = (System.String)tempValue;
+						local.Version = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -314,7 +314,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.String>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.CreatedBy = (System.String)tempValue;
+						local.CreatedBy = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -333,7 +333,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.DateTime>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.CreatedDate = (System.DateTime)tempValue;
+						local.CreatedDate = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -352,7 +352,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.String>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.GivenBy = (System.String)tempValue;
+						local.GivenBy = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -371,7 +371,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.DateTime>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.DateGiven = (System.DateTime)tempValue;
+						local.DateGiven = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(
@@ -390,7 +390,7 @@ namespace SelvoFen.UIProcessDesigner
 					if (SerializationUtilities.TryGetValue<System.Boolean>(
 						SerializationUtilities.UnescapeXmlString(str), out tempValue))
 					{
-						local.ReadOnly = (System.Boolean)tempValue;
+						local.ReadOnly = tempValue;
 					}
 					else{
 						UIProcessDesignerSerializationBehaviorSerializationMessages.IgnoredPropertyValue(

@@ -468,7 +468,7 @@ namespace SelvoFen.UIProcessDesigner
 			string name = instanceOfUserLoginEntry.Name;
 
 			string UIProcessFormPath = null;
-						ModelElement UIProcessForm = (ModelElement)instanceOfUserLoginEntry.UIProcessForm;
+						ModelElement UIProcessForm = instanceOfUserLoginEntry.UIProcessForm;
 			if( UIProcessForm != null )
 			{
 				DomainClassXmlSerializer linkElementSerializer = directory.GetSerializer( UIProcessForm.GetDomainClass().Id );
@@ -506,7 +506,7 @@ namespace SelvoFen.UIProcessDesigner
 			}
 						UserLoginEntry instanceOfUserLoginEntry = (element as UserLoginEntry);
 
-									ModelElement UIProcessForm = (ModelElement)instanceOfUserLoginEntry.UIProcessForm;
+									ModelElement UIProcessForm = instanceOfUserLoginEntry.UIProcessForm;
 				if (UIProcessForm != null)
 				{
 					DomainClassXmlSerializer serializer = directory.GetSerializer(UIProcessForm.GetDomainClass().Id);

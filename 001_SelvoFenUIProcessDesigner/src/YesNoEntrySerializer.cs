@@ -552,7 +552,7 @@ namespace SelvoFen.UIProcessDesigner
 			
 				if (!serializationContext.Result.Failed)
 				{
-					string valueToWrite = (string)dslYesNoEntry.Response;
+					string valueToWrite = dslYesNoEntry.Response;
 					
 						if (!serializationContext.Result.Failed)
 						{
@@ -599,7 +599,7 @@ namespace SelvoFen.UIProcessDesigner
 			if(parentForm != null)
 			{
 				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(parentForm.GetDomainClass().Id);
-				parentMoniker = parentSerializer.CalculateQualifiedName(directory, (ModelElement)parentForm);
+				parentMoniker = parentSerializer.CalculateQualifiedName(directory, parentForm);
 			}
 
 			// With no owning form, or when the form yields an empty name, the entry becomes a root
@@ -647,7 +647,7 @@ namespace SelvoFen.UIProcessDesigner
 			if(parentForm != null)
 			{
 				DomainClassXmlSerializer parentSerializer = directory.GetSerializer(parentForm.GetDomainClass().Id);
-				return parentSerializer.GetMonikerQualifier(directory, (ModelElement)parentForm);
+				return parentSerializer.GetMonikerQualifier(directory, parentForm);
 			}
 			else
 			{

@@ -311,7 +311,7 @@ namespace Microsoft.VisualStudio.Modeling
 		/// <summary>A role whose player is set later (by SetRolePlayer or SetRolePlayerMoniker).</summary>
 		public static RoleAssignment CreatePlaceholderRoleAssignment(Guid domainRoleId)
 		{
-			return new RoleAssignment(domainRoleId, (ModelElement)UnresolvedRolePlayer.Create());
+			return new RoleAssignment(domainRoleId, UnresolvedRolePlayer.Create());
 		}
 	}
 
