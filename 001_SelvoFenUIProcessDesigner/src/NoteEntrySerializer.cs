@@ -142,13 +142,13 @@ namespace SelvoFen.UIProcessDesigner
 		
 		        if (stringvalue != null)
 		        {
-		            string valueToSerialize;
+		            string noteText;
 		            // The value is unescaped before conversion, mirroring the escaping applied
 		            // when the attribute was written.
-		            if (SerializationUtilities.TryGetValue(SerializationUtilities.UnescapeXmlString(stringvalue), out valueToSerialize))
+		            if (SerializationUtilities.TryGetValue(SerializationUtilities.UnescapeXmlString(stringvalue), out noteText))
 		            {
 		                // Have to convert to storage which will convert back.
-		                targetInstance.NoteText = valueToSerialize;
+		                targetInstance.NoteText = noteText;
 		            }
 		            else
 		            {
@@ -565,7 +565,7 @@ namespace SelvoFen.UIProcessDesigner
 		    string name = thisInst.Name;
 		    string parentQualifier = null;
 		
-		    // RoleInfo: relationship [UIProcessFormHasNoteEntry], role [UIProcessForm]
+		    // RoleInfo: relationship [UIProcessFormHasFormResources], role [UIProcessForm]
 		    // RolePlayer role.
 		    ModelElement hostRolePlayer = thisInst.UIProcessForm;
 		    // The qualifier is taken from the owning form's serializer, which recurses up through
@@ -573,7 +573,7 @@ namespace SelvoFen.UIProcessDesigner
 		    if (hostRolePlayer != null)
 		    {
 		        // Downcast to the XML serializer class for the parent.
-		        DomainClassXmlSerializer hostSerializer = directory.GetSerializer(((DomainObjectInfo)hostRolePlayer.GetDomainClass()).Id);
+		        DomainClassXmlSerializer hostSerializer = directory.GetSerializer(hostRolePlayer.GetDomainClass().Id);
 		        // Get the qualifier for this instance from the
 		        // rolePlayer element.
 		        parentQualifier = hostSerializer.CalculateQualifiedName(directory, hostRolePlayer);
@@ -620,7 +620,7 @@ namespace SelvoFen.UIProcessDesigner
 		    // The same NoteEntry assumption applies here. Any other element type makes the next
 		    // line throw.
 		    NoteEntry thisInst = element as NoteEntry;
-		    // RoleInfo: relationship [UIProcessFormHasNoteEntry], role [UIProcessForm]
+		    // RoleInfo: relationship [UIProcessFormHasFormResources], role [UIProcessForm]
 		    // RolePlayer role.
 		    ModelElement hostRolePlayer = thisInst.UIProcessForm;
 		    // A note with an owning form inherits that form's qualifier unchanged. A note without
@@ -628,7 +628,7 @@ namespace SelvoFen.UIProcessDesigner
 		    if (hostRolePlayer != null)
 		    {
 		        // Downcast to the XML serializer class for the parent.
-		        DomainClassXmlSerializer hostSerializer = directory.GetSerializer(((DomainObjectInfo)hostRolePlayer.GetDomainClass()).Id);
+		        DomainClassXmlSerializer hostSerializer = directory.GetSerializer(hostRolePlayer.GetDomainClass().Id);
 		        // Get the qualifier for this instance from the
 		        // rolePlayer element.
 		        return  hostSerializer.GetMonikerQualifier(directory, hostRolePlayer);

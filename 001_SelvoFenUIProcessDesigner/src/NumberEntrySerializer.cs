@@ -459,7 +459,7 @@ namespace SelvoFen.UIProcessDesigner
 				throw new ArgumentNullException("element");
 			}
 			NumberEntry targetElement = element as NumberEntry;
-			string renameContext = targetElement.Name;
+			string name = targetElement.Name;
 			string qualifier = null;
 			// The form that holds this entry supplies the qualifier; an entry with no form gets a
 			// root path of just "/" plus its own name, e.g. "/Amount".
@@ -478,15 +478,15 @@ namespace SelvoFen.UIProcessDesigner
 			// count as fully qualified in turn for anything nested below this entry.
 			if (String.IsNullOrEmpty(qualifier))
 			{
-				return String.Format(CultureInfo.CurrentCulture, "/{0}", renameContext);
+				return String.Format(CultureInfo.CurrentCulture, "/{0}", name);
 			}
 			else if (SimpleMonikerResolver.IsFullyQualified(qualifier))
 			{
-				return String.Format(CultureInfo.CurrentCulture, "{0}/{1}", qualifier, renameContext);
+				return String.Format(CultureInfo.CurrentCulture, "{0}/{1}", qualifier, name);
 			}
 			else
 			{
-				return String.Format(CultureInfo.CurrentCulture, "/{0}/{1}", qualifier, renameContext);
+				return String.Format(CultureInfo.CurrentCulture, "/{0}/{1}", qualifier, name);
 			}
 		}
 		/// <summary>

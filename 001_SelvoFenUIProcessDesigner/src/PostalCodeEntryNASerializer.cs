@@ -411,9 +411,9 @@ namespace SelvoFen.UIProcessDesigner
 				throw new ArgumentNullException("relSerializer");
 
 			// Delegate to the relationship serializer to serialize this reference.
-			string monikerUrl = relSerializer.SerializeReference(serializationContext, sourceRolePlayer, element);
+			string monikerString = relSerializer.SerializeReference(serializationContext, sourceRolePlayer, element);
 			writer.WriteStartElement(MonikerTagName);
-			writer.WriteAttributeString(MonikerAttributeName, monikerUrl);
+			writer.WriteAttributeString(MonikerAttributeName, monikerString);
 			writer.WriteEndElement();
 		}
 		#endregion // WriteMoniker

@@ -160,7 +160,7 @@ namespace SelvoFen.UIProcessDesigner
 						// The "as" cast yields null when the derived class's serializer is not a
 						// DateEntrySerializer, and the call on the next line would then throw.
 						DateEntrySerializer derivedClassSerializer = serializationContext.Directory.GetSerializer(derivedClass.Id) as DateEntrySerializer;
-						result = (ModelElement)derivedClassSerializer.CreateInstance(serializationContext, reader, partition);
+						result = derivedClassSerializer.CreateInstance(serializationContext, reader, partition);
 					}
 				}
 			}
@@ -418,7 +418,7 @@ namespace SelvoFen.UIProcessDesigner
 				// leaves Date untouched, so both cases round-trip to the element's default.
 				if(!serializationContext.Result.Failed && !string.IsNullOrEmpty(dateValue))
 				{
-					writer.WriteAttributeString("date", dateValue.ToString());
+					writer.WriteAttributeString("date", dateValue);
 				}
 			}
 		}

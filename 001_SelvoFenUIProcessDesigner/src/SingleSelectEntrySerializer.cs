@@ -312,7 +312,7 @@ namespace SelvoFen.UIProcessDesigner
 				throw new global::System.ArgumentNullException("partition");
 			}
 
-			global::Microsoft.VisualStudio.Modeling.Moniker createdElement = null;
+			global::Microsoft.VisualStudio.Modeling.Moniker createdMoniker = null;
 
 			if (!serializationContext.Result.Failed && !reader.EOF && global::System.Xml.XmlNodeType.Element == reader.NodeType)
 			{
@@ -320,7 +320,7 @@ namespace SelvoFen.UIProcessDesigner
 
 				if (0 == string.Compare(localName, this.MonikerTagName, global::System.StringComparison.CurrentCulture))
 				{
-					createdElement = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+					createdMoniker = this.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 				}
 				else
 				{
@@ -335,12 +335,12 @@ namespace SelvoFen.UIProcessDesigner
 						// The descendant's own serializer builds the moniker, with the same lookup
 						// as for full elements.
 						global::SelvoFen.UIProcessDesigner.SingleSelectEntrySerializer serializer = serializationContext.Directory.GetSerializer(info.Id) as global::SelvoFen.UIProcessDesigner.SingleSelectEntrySerializer;
-						createdElement = serializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
+						createdMoniker = serializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
 			}
 
-			return createdElement;
+			return createdMoniker;
 		}
 
 		/// <summary>
@@ -559,7 +559,7 @@ namespace SelvoFen.UIProcessDesigner
 			}
 
 			// Serialize a reference to this element
-			string monikerQualifier = relSerializer.SerializeReference(serializationContext, sourceRolePlayer, element);
+			string monikerString = relSerializer.SerializeReference(serializationContext, sourceRolePlayer, element);
 
 			// We have fake root - opening node
 			writer.WriteStartElement(this.MonikerTagName);
@@ -568,7 +568,7 @@ namespace SelvoFen.UIProcessDesigner
 			// Namespace attribute will be written by SerializeValue method if the namespace
 			// of the root element is different from that of root's parent or if there is
 			// no parent for the root element.
-			writer.WriteAttributeString(this.MonikerAttributeName, monikerQualifier);
+			writer.WriteAttributeString(this.MonikerAttributeName, monikerString);
 
 			// We have fake root - closing node
 			writer.WriteEndElement();

@@ -465,7 +465,7 @@ namespace SelvoFen.UIProcessDesigner
         }
         #endregion
 
-        #region DomainClassXmlSerializationBehavior implementation
+        #region DomainClassXmlSerializer implementation
 
         /// <summary>
         /// Determines the name to be used as the qualified name for an element.
@@ -487,9 +487,8 @@ namespace SelvoFen.UIProcessDesigner
             // The as-cast gives null for any element that is not a TextEntryShape, and the next
             // line would then throw a NullReferenceException; callers must pass only text-entry
             // shapes.
-            TextEntryShape calculateId = element as TextEntryShape;
-            string moniker = calculateId.Id.ToString("D", CultureInfo.CurrentCulture);
-            return moniker;
+            TextEntryShape textEntryShape = element as TextEntryShape;
+            return textEntryShape.Id.ToString("D", CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace SelvoFen.UIProcessDesigner
 			{
 				throw new System.InvalidOperationException(SelvoFen.UIProcessDesigner.UIProcessDesignerDomainModel.SingletonResourceManager.GetString("MissingTransaction"));
 			}
-			// Get the modelRoot and step 4.
+			// Get the modelRoot.
 			UIProcessForm modelRoot = null;
 			// Without a serializer for the root class the file is never opened and null is
 			// returned.
@@ -364,7 +364,7 @@ namespace SelvoFen.UIProcessDesigner
 			{
 				return modelRoot;
 			}
-			// Get the diagram and step 4.
+			// Get the diagram.
 			UIProcessDesignerDiagram diagram = null;
 			DomainClassXmlSerializer diagramSerializer = Directory.GetSerializer(UIProcessDesignerDiagram.DomainClassId);
 			if (diagramSerializer != null)
@@ -454,11 +454,8 @@ namespace SelvoFen.UIProcessDesigner
 					// diagram is then not linked to the model.
 					if (!serializationResult.Failed)
 					{
-						//Step 10.1 started here , link to model and finish this part.
+						// Link to model and finish this part.
 						diagram.ModelElement = modelRoot;
-						//step10.2 Should be done after by the model.PostDeserialization of DslFramework
-
-						//Step 10.3
 						diagram.PostDeserialization(true);
 						// Check for orphaned shapes after deserializing the diagram.
 						CheckForOrphanedShapes(diagram, serializationResult);
@@ -765,10 +762,10 @@ namespace SelvoFen.UIProcessDesigner
 				}
 				// A resolver that is not a SimpleMonikerResolver, including one registered earlier
 				// by other code, keeps whatever context it had.
-				SimpleMonikerResolver concatenatedMonikerResolver = monikerResolver as SimpleMonikerResolver;
-				if (concatenatedMonikerResolver!=null)
+				SimpleMonikerResolver simpleMonikerResolver = monikerResolver as SimpleMonikerResolver;
+				if (simpleMonikerResolver!=null)
 				{
-					concatenatedMonikerResolver.SerializationContext = serializationContext;
+					simpleMonikerResolver.SerializationContext = serializationContext;
 				}
 			}
 		}
